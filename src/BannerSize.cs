@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+
+public enum BannerSize
+{
+	/// <summary>
+	/// Banner is 0, the default value.
+	/// </summary>
+	Banner,
+	SmartBanner,
+	MediumRectangle,
+	IABBanner,
+	Leaderboard
+}

@@ -1,0 +1,30 @@
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Read-only getters, with no setters or behaviour.
+	/// </summary>
+	public interface PlayerStats
+	{
+
+		float getAverageSessionLength();
+
+		float getChurnProbability();
+
+		int getDaysSinceLastPlayed();
+
+		int getNumberOfPurchases();
+
+		int getNumberOfSessions();
+
+		float getSessionPercentile();
+
+		float getSpendPercentile();
+
+		float getSpendProbability();
+
+		float getHighSpenderProbability();
+
+		float getTotalSpendNext28Days();
+
+	}
+}
