@@ -67,6 +67,20 @@ public class WatchVideo : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The close button of each panel: hides the panel, shows the camera's children again and moves
+	/// the camera back.
+	/// </summary>
+	public void ClosePanel ()
+	{
+		transform.GetChild (0).gameObject.SetActive (false);
+		transform.GetChild (1).gameObject.SetActive (false);
+		for (int i = 0; i < Camera.main.transform.childCount; i++) {
+			Camera.main.transform.GetChild (i).gameObject.SetActive (true);
+		}
+		Camera.main.transform.position = cameraPosition;
+	}
+
 	private void HandleShowResult (ShowResult result)
 	{
 		switch (result) {

@@ -38,8 +38,7 @@ public class WatchVideoCaller : MonoBehaviour
 
 public bool hasVideoWatched ()
 		{
-				// This logs this object's name, while the check uses the parent's name.
-				Debug.Log ("hasVideoWatched : " + PlayerPrefs.GetInt (gameObject.name));
+				Debug.Log ("hasVideoWatched : " + PlayerPrefs.GetInt (transform.parent.name));
 				// The unlock is saved under the parent object's name, so two items with the same
 				// parent name share one flag.
 				if (PlayerPrefs.GetInt (transform.parent.name) == 1) {
