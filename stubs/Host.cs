@@ -221,6 +221,7 @@ namespace UnityEngine
 					return;
 				o.transform.parent?.children.Remove (o.transform);
 				Mark (o);
+				Wake (o);
 			} else if (target is Component c && !c.destroyedSelf) {
 				c.destroyedSelf = true;
 				c.gameObject.components.Remove (c);
@@ -235,7 +236,6 @@ namespace UnityEngine
 		{
 			o.destroyedSelf = true;
 			objects.Remove (o);
-			Wake (o);
 			foreach (Transform child in o.transform.children)
 				Mark (child.gameObject);
 		}
