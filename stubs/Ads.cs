@@ -147,14 +147,21 @@ public static class Vungle
 	public static event Action<string> onAdStartedEvent;
 	public static event Action<string, AdFinishedEventArgs> onAdFinishedEvent;
 
-	public static void init (string appId, string[] placements) => onInitializeEvent?.Invoke ();
+	static List<string> placements = new List<string> ();
 
-	public static bool isAdvertAvailable (string placementId) => AdStock.Count ("Vungle") > 0;
+	public static void init (string appId, string[] placementIds)
+	{
+		placements.AddRange (placementIds);
+		onInitializeEvent?.Invoke ();
+	}
+
+	// Only a placement that init loaded can have an ad.
+	public static bool isAdvertAvailable (string placementId) => placements.Contains (placementId) && AdStock.Count ("Vungle") > 0;
 
 	// Raises onAdStartedEvent now, and onAdFinishedEvent when the test ends the ad.
 	public static void playAd (string placementId)
 	{
-		if (!AdStock.Take ("Vungle"))
+		if (!isAdvertAvailable (placementId) || !AdStock.Take ("Vungle"))
 			return;
 		AdStock.Shown ("Vungle", placementId);
 		AdStock.playing = watched => onAdFinishedEvent?.Invoke (placementId, new AdFinishedEventArgs { IsCompletedView = watched });
