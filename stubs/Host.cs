@@ -262,7 +262,7 @@ namespace UnityEngine
 			try {
 				object result = m.Invoke (b, m.GetParameters ().Length == 0 ? null : args);
 				if (result is IEnumerator steps)
-					Run (b, steps);
+					StartRoutine (b, steps);
 			} catch (TargetInvocationException e) {
 				Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + b.GetType ().Name + "." + name + ")");
 			}
@@ -286,7 +286,7 @@ namespace UnityEngine
 			timers.Add (new Timer { owner = owner, at = time + delay, act = act });
 		}
 
-		internal static void Run (MonoBehaviour owner, IEnumerator steps)
+		internal static void StartRoutine (MonoBehaviour owner, IEnumerator steps)
 		{
 			Routine r = new Routine { owner = owner, steps = steps };
 			routines.Add (r);

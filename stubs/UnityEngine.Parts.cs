@@ -66,8 +66,6 @@ namespace UnityEngine
 	{
 		static System.Random random = new System.Random ();
 
-		public static void InitState (int seed) => random = new System.Random (seed);
-
 		// The maximum is excluded.
 		public static int Range (int min, int max) => max <= min ? min : random.Next (min, max);
 	}

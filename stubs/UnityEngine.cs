@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): objects, their tree and components, and the
 // behaviours whose messages Host calls. Only what src/, example/ and tests/ call.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -47,7 +46,7 @@ namespace UnityEngine
 
 		public static void Destroy (Object o) => Host.Destroy (o);
 
-		public static void DontDestroyOnLoad (Object o) => ((o as GameObject) ?? ((Component)o).gameObject).kept = true;
+		public static void DontDestroyOnLoad (Object o) => ((GameObject)o).kept = true;
 	}
 
 	public sealed class GameObject : Object
@@ -203,8 +202,6 @@ namespace UnityEngine
 		public void Invoke (string method, float time) => Host.After (time, this, () => Host.Call (this, method));
 
 		public void StartCoroutine (string method) => Host.Call (this, method);
-
-		internal void StartCoroutine (IEnumerator routine) => Host.Run (this, routine);
 
 		public static void print (object message) => Debug.Log (message);
 	}
