@@ -183,7 +183,7 @@ namespace UnityEngine
 		static void Each (string message)
 		{
 			foreach (MonoBehaviour b in Behaviours ())
-				if (b.live && b.started && !b.destroyed)
+				if (b.live && b.started)
 					Call (b, message);
 		}
 

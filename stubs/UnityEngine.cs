@@ -80,7 +80,7 @@ namespace UnityEngine
 			Host.Wake (this);
 		}
 
-		public T GetComponent<T> () => components.Where (c => !c.destroyedSelf).OfType<T> ().FirstOrDefault ();
+		public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
 
 		public T AddComponent<T> () where T : Component, new()
 		{
