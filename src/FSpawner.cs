@@ -46,6 +46,7 @@ public class FSpawner : MonoBehaviour
 	{
 		position = new Vector3 (0, 0, 0);
 		CCAppController.Ftimeover = false;
+		FSpriteClick.isClicked = false;
 		
 		charList.Add (character1);
    	charList.Add (character2);

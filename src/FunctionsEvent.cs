@@ -100,6 +100,7 @@ public class FunctionsEvent : MonoBehaviour
     {
         Selection[0].SetActive(true);
         ProjectManager.isFromGamePlay = false;
+        counter.gamePlayConter = false;
         this.val = val;
         Invoke("_Delay", 1f);
 

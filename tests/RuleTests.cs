@@ -17,6 +17,8 @@ public class MiniGameRules : Play
 
 	static GameObject[] Cells () => Host.Objects.Where (o => o.GetComponent<FSpriteClick> () != null).ToArray ();
 
+	static string Odd () => Cells ().Single (o => o.GetComponent<FSpriteClick> ().isOdd).name;
+
 	[Fact]
 	public void GridGrowsEverySecondRoundAndACommonItemScoresNothing ()
 	{
@@ -32,7 +34,7 @@ public class MiniGameRules : Play
 	[Fact]
 	public void TimeOverEndsTheRoundAndRestartKeepsTheHigherScore ()
 	{
-		Do ("tap " + Cells ().Single (o => o.GetComponent<FSpriteClick> ().isOdd).name, "wait 0.6", "wait 22");
+		Do ("tap " + Odd (), "wait 0.6", "wait 22");
 		Assert.Contains ("07", Host.Labels);
 		Do ("wait 7.5");
 		Assert.NotNull (Find ("TimeOver"));
@@ -44,6 +46,17 @@ public class MiniGameRules : Play
 		Do ("tap Go", "wait 30.1");
 		Assert.NotNull (Find ("TimeOver"));
 		Assert.Equal (10, PlayerPrefs.GetInt ("FHighScore"));
+	}
+
+	[Fact]
+	public void RestartAfterARoundWonByScoreStartsWithNothingClicked ()
+	{
+		for (int round = 0; round < 5; round++)
+			Do ("tap " + Odd (), "wait 0.6");
+		Assert.NotNull (Find ("TimeOver"));
+		Do ("tap Restart", "wait 0.1", "tap Go", "wait 0.1");
+		Do ("tap " + Odd (), "wait 0.6");
+		Assert.Equal (10, CCAppController.Fscore);
 	}
 
 	[Fact]
@@ -82,10 +95,11 @@ public class CounterRules : Play
 	[Fact]
 	public void ShoppingListOfFourEndsOnTheFourthAndPaysTheFewestNotes ()
 	{
+		ToStores ();
 		counter.gamePlayConter = true;
 		counter.Catgeroy = 2;
 		counter.ItemList = new List<int> { 3, 1, 4, 0 };
-		ToCounter ();
+		Do ("tap Counter", "wait 1.2", "wait 2.1");
 		foreach ((int item, int price) in new[] { (3, 20), (1, 20), (4, 20), (0, 25) }) {
 			Assert.Empty (Notes ());
 			Assert.Equal ("Accessory" + item, Shown ());
@@ -94,6 +108,12 @@ public class CounterRules : Play
 		}
 		Assert.Equal (new[] { "Note50(Clone)", "Note20(Clone)", "Note10(Clone)", "Note5(Clone)" }, Notes ());
 		Assert.NotNull (Find ("IndicatorMoneny"));
+		Do ("tap Home", "wait 0.1");
+		ToCounter ();
+		foreach (string kind in new[] { "Cosmetic", "Accessory", "Grocery" }) {
+			Assert.StartsWith (kind, Shown ());
+			Checkout (counter.price);
+		}
 	}
 }
 
