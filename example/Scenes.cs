@@ -110,8 +110,10 @@ public static class Scenes
 		});
 		Add<MusicOn> (music);
 		GameObject events = Make ("Events", 0, 0);
-		Add<FunctionsEvent> (events, f => f.Selection = new[] { Blank ("Loading", 0, 0, null, false) });
-		Button ("Play", 0, -4, events, "PlayBtnClick", text: "Selection_Scene");
+		GameObject play = Button ("Play", 0, -4, events, "PlayBtnClick", text: "Selection_Scene");
+		Add<Animator> (play).enabled = false;
+		Blank ("PlayShine", 0, 0, play, false);
+		Add<FunctionsEvent> (events, f => f.Selection = new[] { play });
 		Add<ChartBoostGeneric> (Make ("Ads", 0, 0), a => a.CallTypeName = ChartBoostGeneric.CallType.MainMenu);
 	}
 
@@ -198,6 +200,7 @@ public static class Scenes
 				Add<iTweenRotateHelper> (good).enabled = false;
 		}
 		GameObject events = Make ("Events", 0, 0);
+		Add<Animator> (events);
 		Add<FunctionsEvent> (events, f => {
 			f.Selection = walking;
 			f.Item = shelf;

@@ -27,6 +27,9 @@ public class JobTests : Play
 	[Fact]
 	public void PlayOpensTheSelectionAfterASecond ()
 	{
+		Do ("send Events PlayBtn");
+		Assert.True (Find ("Play").GetComponent<Animator> ().enabled);
+		Assert.NotNull (Find ("PlayShine"));
 		Do ("tap Play", "wait 0.9");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 		Do ("wait 0.2");
@@ -80,7 +83,8 @@ public class JobTests : Play
 		Do ("tap Cosmetics", "wait 1.2", "wait 0.5");
 		Assert.True (Find ("dooropen").GetComponent<SpriteRenderer> ().enabled);
 		Assert.False (Find ("doorcloses").GetComponent<SpriteRenderer> ().enabled);
-		Do ("send Events ObjectDragOn", "wait 0.1", "drag 0 1");
+		Do ("send Events Legs", "send Events CartOff", "send Events ObjectDragOn", "wait 0.1", "drag 0 1");
+		Assert.False (Find ("Events").GetComponent<Animator> ().enabled);
 		Assert.Equal (-7.5f, Find ("0").transform.position.x);
 		Do ("drag 0 Cart", "drag 1 Cart", "drag 2 Cart");
 		Assert.Null (Find ("Buttons"));
