@@ -67,7 +67,7 @@ public class JobTests : Play
 		Assert.Contains ("29", Host.Labels);
 		for (int round = 1; round <= 5; round++) {
 			Assert.Equal (1, Host.Objects.Count (o => o.GetComponent<FSpriteClick> ()?.isOdd == true));
-			Do ("tap " + Host.Objects.First (o => o.GetComponent<FSpriteClick> ()?.isOdd == true).name, "wait 0.6");
+			Do ("tap " + Odd (), "wait 0.6");
 			Assert.Equal (10 * round, CCAppController.Fscore);
 		}
 		Assert.NotNull (Find ("TimeOver"));

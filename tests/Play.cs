@@ -22,6 +22,9 @@ public abstract class Play
 
 	protected static bool Said (string line) => Host.Lines.Contains (line);
 
+	// The mini-game's one odd cell.
+	protected static string Odd () => Host.Objects.Single (o => o.GetComponent<FSpriteClick> ()?.isOdd == true).name;
+
 	// From the main menu to the stores, with the first character chosen.
 	protected static void ToStores () => Do ("tap Play", "wait 1.2", "tap Boy", "wait 1.2");
 

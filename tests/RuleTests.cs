@@ -17,8 +17,6 @@ public class MiniGameRules : Play
 
 	static GameObject[] Cells () => Host.Objects.Where (o => o.GetComponent<FSpriteClick> () != null).ToArray ();
 
-	static string Odd () => Cells ().Single (o => o.GetComponent<FSpriteClick> ().isOdd).name;
-
 	[Fact]
 	public void GridGrowsEverySecondRoundAndACommonItemScoresNothing ()
 	{
