@@ -46,6 +46,8 @@ public class counter : MonoBehaviour
 			// Holds the last index, not the count: with 3 items it is 2, which is the value
 			// counterForCheck reaches on the final item.
 			TotalNumberOfItems = ItemList.Count - 1;
+			// With one item the first one shown is already the last.
+			isLastItem = TotalNumberOfItems == 0;
 			print (TotalNumberOfItems);
 			ProjectManager.isFromCounter = false;
 			if (Catgeroy == 1) {

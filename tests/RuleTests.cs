@@ -91,7 +91,7 @@ public class CounterRules : Play
 	}
 
 	[Fact]
-	public void ShoppingListOfFourEndsOnTheFourthAndPaysTheFewestNotes ()
+	public void ShoppingListEndsOnItsLastItemAndPaysTheFewestNotes ()
 	{
 		ToStores ();
 		counter.gamePlayConter = true;
@@ -112,6 +112,14 @@ public class CounterRules : Play
 			Assert.StartsWith (kind, Shown ());
 			Checkout (counter.price);
 		}
+		Do ("tap Home", "wait 0.1");
+		ToStores ();
+		counter.gamePlayConter = true;
+		counter.ItemList = new List<int> { 2 };
+		Do ("tap Counter", "wait 1.2", "wait 2.1");
+		Assert.Equal ("Accessory2", Shown ());
+		Checkout (counter.price);
+		Assert.NotEmpty (Notes ());
 	}
 }
 
