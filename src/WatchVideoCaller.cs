@@ -53,9 +53,9 @@ public bool hasVideoWatched ()
 			// throws instead of skipping.
 			if (GameObject.Find ("RewardedVideoCaller").activeInHierarchy) {
 				
-				// WatchVideo later looks up this object by this saved name to call TempUnlock on
-				// it.
-				PlayerPrefs.SetString ("ObjectToFind", gameObject.name);
+				// WatchVideo later looks up this object by this saved path, parent then name, to call
+				// TempUnlock on it, so a lock named like another's is not taken for it.
+				PlayerPrefs.SetString ("ObjectToFind", transform.parent.name + "/" + gameObject.name);
 				GameObject.Find ("RewardedVideoCaller").GetComponent<WatchVideo> ().SendMessage ("ShowRewardedAd");
 			}
 		}

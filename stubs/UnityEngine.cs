@@ -68,7 +68,10 @@ namespace UnityEngine
 			Host.objects.Add (this);
 		}
 
-		public static GameObject Find (string name) => Host.objects.FirstOrDefault (o => o.name == name && Host.Live (o));
+		// A name with '/' is a path up the tree, as in Unity: "Parent/Child" is a Child under a Parent.
+		public static GameObject Find (string name) => Host.objects.FirstOrDefault (o => ("/" + Path (o)).EndsWith ("/" + name, System.StringComparison.Ordinal) && Host.Live (o));
+
+		static string Path (GameObject o) => o.transform.parent == null ? o.name : Path (o.transform.parent.gameObject) + "/" + o.name;
 
 		public void SetActive (bool value)
 		{

@@ -171,4 +171,17 @@ public class RewardedVideoRules : Play
 		Assert.Null (Find ("NoInternetPanel"));
 		Assert.Equal (0f, Camera.main.transform.position.y);
 	}
+
+	[Fact]
+	public void ALockNamedLikeAnotherUnlocksOnlyItsOwnItem ()
+	{
+		GameObject groceries = new GameObject ("Groceries");
+		groceries.AddComponent<BoxCollider2D> ();
+		GameObject lockOf = new GameObject ("AccessoriesLock");
+		lockOf.transform.SetParent (groceries.transform);
+		lockOf.AddComponent<WatchVideoCaller> ();
+		lockOf.SendMessage ("RewardedVideoAdCaller");
+		Assert.True (groceries.GetComponent<BoxCollider2D> ().enabled);
+		Assert.False (Unlocked ());
+	}
 }
