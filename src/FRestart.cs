@@ -18,8 +18,7 @@ public class FRestart : MonoBehaviour {
 		if(!CCAppController.backScreen && !CCAppController.chartBoostShow)
 		if(Utility.isClicked_2D(this.GetComponent<Collider2D>()))
 		{
-			if(CCAppController.volume)
-				CCAppController.gameOver = false;
+			CCAppController.gameOver = false;
 			// Reloads scene index 2 for a new round.
 			Application.LoadLevel(2);
 		}

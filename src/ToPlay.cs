@@ -10,8 +10,7 @@ public class ToPlay : MonoBehaviour {
 	void Update () {
 		
 		if(Utility.isClicked_2D(this.GetComponent<Collider2D>())){
-			if(CCAppController.volume)
-				CCAppController.backScreen = false;
+			CCAppController.backScreen = false;
 			// Undoes the pause set by MultiRes, where timeScale was set to 0.
 			Time.timeScale = 1;
 			parent.SetActive(false);
