@@ -18,6 +18,8 @@ public class FTimer : MonoBehaviour
 
 	public void Load() {
 
+		// Leaving the finished round clears its game-over flag, as FRestart does for a new round.
+		CCAppController.gameOver = false;
 		SceneManager.LoadScene(DProjectManager.loadSceneName);
 
 	}
