@@ -45,7 +45,7 @@ public class MultiRes : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		if(!CCAppController.chartBoostShow)
-		if(!CCAppController.gameOver && Input.GetKey(KeyCode.Escape))
+		if(!CCAppController.gameOver && Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(current != 1)
 			{

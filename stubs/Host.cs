@@ -174,6 +174,7 @@ namespace UnityEngine
 			Labels.Clear ();
 			Each ("OnGUI");
 			Input.wasHeld = Input.held;
+			Input.wasKeys = new HashSet<KeyCode> (Input.keys);
 			if (pending >= 0)
 				Load (pending);
 		}

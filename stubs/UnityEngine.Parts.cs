@@ -94,13 +94,13 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static bool held, wasHeld;
-		internal static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
+		internal static HashSet<KeyCode> keys = new HashSet<KeyCode> (), wasKeys = new HashSet<KeyCode> ();
 
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown (int button) => held && !wasHeld;
 		public static bool GetMouseButtonUp (int button) => !held && wasHeld;
 		public static bool GetMouseButton (int button) => held;
-		public static bool GetKey (KeyCode key) => keys.Contains (key);
+		public static bool GetKeyDown (KeyCode key) => keys.Contains (key) && !wasKeys.Contains (key);
 	}
 
 	public static class Screen
