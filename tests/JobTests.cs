@@ -122,8 +122,7 @@ public class JobTests : Play
 	{
 		ToStores ();
 		Do ("tap Cosmetics", "wait 1.2", "tap Go", "wait 0.1");
-		for (int round = 0; round < 5; round++)
-			Do ("tap " + Odd (), "wait 0.6");
+		WinRound ();
 		Do ("tap Continue", "wait 0.1", "tap Home", "wait 0.1");
 		ToStores ();
 		Do ("tap Counter", "wait 1.2", "key escape", "wait 3");

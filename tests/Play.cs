@@ -25,6 +25,13 @@ public abstract class Play
 	// The mini-game's one odd cell.
 	protected static string Odd () => Host.Objects.Single (o => o.GetComponent<FSpriteClick> ()?.isOdd == true).name;
 
+	// Five odd ones in a row: the required score, which ends the round.
+	protected static void WinRound ()
+	{
+		for (int round = 0; round < 5; round++)
+			Do ("tap " + Odd (), "wait 0.6");
+	}
+
 	// From the main menu to the stores, with the first character chosen.
 	protected static void ToStores () => Do ("tap Play", "wait 1.2", "tap Boy", "wait 1.2");
 

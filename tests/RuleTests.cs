@@ -49,8 +49,7 @@ public class MiniGameRules : Play
 	[Fact]
 	public void RestartAfterARoundWonByScoreStartsWithNothingClicked ()
 	{
-		for (int round = 0; round < 5; round++)
-			Do ("tap " + Odd (), "wait 0.6");
+		WinRound ();
 		Assert.NotNull (Find ("TimeOver"));
 		Do ("tap Restart", "wait 0.1", "tap Go", "wait 0.1");
 		Do ("tap " + Odd (), "wait 0.6");
