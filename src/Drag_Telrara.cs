@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Drag_Telrara : MonoBehaviour
 {
-	private Vector3 Initial_posoition;
+	private Vector3 initialPosition;
 	public float moveAway;
 	private Vector2 offset;
 	public bool check;
@@ -39,7 +39,7 @@ public class Drag_Telrara : MonoBehaviour
 				// it by that amount.
 				offset = new Vector2 (gameObject.transform.position.x-Utility.getPositionVector2 ().x,gameObject.transform.position.y+moveAway-Utility.getPositionVector2 ().y);
 				check = true;
-				Initial_posoition = transform.position;
+				initialPosition = transform.position;
                 if (indicator != null)
                     indicator.SetActive(false);
                 if (spriteToChange.Length != 0)
@@ -64,7 +64,7 @@ public class Drag_Telrara : MonoBehaviour
 				
 				 // Release always snaps back; an item stays in place only when a trigger disables
 				 // this component first.
-				 transform.position= Initial_posoition;
+				 transform.position= initialPosition;
                     if (spriteToChange.Length != 0)
                     {
                         GetComponent<SpriteRenderer>().sprite = spriteToChange[0];

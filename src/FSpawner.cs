@@ -27,14 +27,14 @@ public class FSpawner : MonoBehaviour
 	/// <summary>
 	/// Sixteen slots fit the largest grid, because increaseSprites caps rows and columns at 4 each.
 	/// </summary>
-	GameObject[] spritez = new GameObject[16];
+	GameObject[] sprites = new GameObject[16];
 	float screenCenterX = Screen.width / 2;
 	float screenCenterY = Screen.height / 2;
 	/// <summary>
 	/// These are static, so they outlive the scene. Update resets them once time is over.
 	/// </summary>
 	static int inrow = 1;
-	static bool ic;
+	static bool increaseColumn;
 	GameObject[] character = new GameObject[2];
  public ArrayList charList = new ArrayList();
 	void Start ()
@@ -85,9 +85,9 @@ public class FSpawner : MonoBehaviour
 		// A z of 10 is the distance from the camera that ScreenToWorldPoint projects to.
 		position = Camera.main.ScreenToWorldPoint(new Vector3(startX, startY, 10));
 		if(sp == incr){
-					spritez[incr] = Instantiate(character[1], position, Quaternion.identity) as GameObject;
+					sprites[incr] = Instantiate(character[1], position, Quaternion.identity) as GameObject;
 				}else{
-					spritez[incr] = Instantiate(character[0], position, Quaternion.identity) as GameObject;
+					sprites[incr] = Instantiate(character[0], position, Quaternion.identity) as GameObject;
 				}
 		startX = startX + (spriteWidth * 2);
 		incr++;
@@ -105,9 +105,9 @@ public class FSpawner : MonoBehaviour
 		/// </summary>
 		public void DestroyGameObjects()
 		{
-		for (int i = 0; i < spritez.Length; i++)
+		for (int i = 0; i < sprites.Length; i++)
 		{
-		GameObject temp = spritez[i];
+		GameObject temp = sprites[i];
 					
 		if (temp != null)
 		{
@@ -129,14 +129,14 @@ public class FSpawner : MonoBehaviour
 		inrow++;
 		if(inrow == 2){
 			inrow = 0;
-			if(ic){
+			if(increaseColumn){
 				if(noOfColumns < 4)
 				noOfColumns++;
-				ic = false;
+				increaseColumn = false;
 			}else{
 				if(noOfRows < 4)
 				noOfRows++;
-				ic = true;
+				increaseColumn = true;
 			}
 			
 		}
@@ -149,7 +149,7 @@ public class FSpawner : MonoBehaviour
 	void Update () {
 		if(CCAppController.Ftimeover){
 			inrow = 1;
-			ic = false;
+			increaseColumn = false;
 			DestroyGameObjects();
 		}
 		

@@ -6,7 +6,7 @@ public class FTimer : MonoBehaviour
 	public GameObject timeOver;
 	public float timer;
 	public GUIStyle testFont;
-	string secondss;
+	string seconds;
 	public static string totalTime;
 	public Vector2 timerPosition;
 	bool GameEnd;
@@ -54,9 +54,9 @@ public class FTimer : MonoBehaviour
 		// "00".
 		int intTime = (int)timer;
 
-		secondss = intTime.ToString();
-		if (secondss.Length == 1) {
-			secondss = "0" + secondss;
+		seconds = intTime.ToString();
+		if (seconds.Length == 1) {
+			seconds = "0" + seconds;
 		}
 		
 		
@@ -65,7 +65,7 @@ public class FTimer : MonoBehaviour
 	void OnGUI(){
 		
 		testFont.fontSize = (int)CCAppController.getMWidth(65f);
-		totalTime = secondss;
+		totalTime = seconds;
 		GUI.Label (new Rect(CCAppController.getMWidth(timerPosition.x),CCAppController.getMHeight(timerPosition.y), 0, 0), totalTime, testFont );
 	}
 

@@ -6,7 +6,7 @@ public class FunctionsEvent : MonoBehaviour
     public GameObject[] Selection;
     public GameObject cont;
     public Vector3 pos;
-    bool yo;
+    bool playStarted;
     string val;
     public GameObject Item;
 
@@ -68,10 +68,10 @@ public class FunctionsEvent : MonoBehaviour
     }
     void PlayBtn()
     {
-        // yo makes Play run once; later presses do nothing.
-        if (!yo)
+        // playStarted makes Play run once; later presses do nothing.
+        if (!playStarted)
         {
-            yo = true;
+            playStarted = true;
             Selection[0].GetComponent<Animator>().enabled = true;
             Selection[0].transform.GetChild(0).gameObject.SetActive(true);
             Selection[0].GetComponent<ButtonClicked>().enabled = true;

@@ -28,7 +28,7 @@ public class counter : MonoBehaviour
 	public GameObject PriceTag;
 	private static int TotalNumberOfItems;
 	bool notAgain = true;
-	private GameObject colidder;
+	private GameObject droppedItem;
 	private bool isLastItem;
 	public GameObject Bag;
 	public GameObject machineAnim;
@@ -266,7 +266,7 @@ public class counter : MonoBehaviour
 		col.transform.position = new Vector3 (3.17f,2.83f,0);
 		iTween.ScaleTo(col.gameObject,iTween.Hash("x",0.5f,"y",0.5f,"time",1f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo (col.gameObject, iTween.Hash ("x",3.17f,"y",0.92f,"time",1f,"easetype",iTween.EaseType.linear));
-		colidder = col.gameObject;
+		droppedItem = col.gameObject;
 		Invoke ("DelayNext", 1f);
 	}
 	void DelayNext()
@@ -275,10 +275,10 @@ public class counter : MonoBehaviour
 		// On the last item the total is paid out and the machine slides in instead of showing
 		// another item.
 		if (!isLastItem) {
-			colidder.gameObject.SetActive (false);
+			droppedItem.gameObject.SetActive (false);
 			NextItemActive ();
 		} else {
-			colidder.gameObject.SetActive (false);
+			droppedItem.gameObject.SetActive (false);
 			IndicatorMoneny.SetActive (true);
 			Moneny (totalValue);
 			iTween.MoveTo (machineAnim,iTween.Hash ("x",-0.099f,"y",-1.83f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear));
