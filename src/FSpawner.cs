@@ -85,9 +85,9 @@ public class FSpawner : MonoBehaviour
 		// A z of 10 is the distance from the camera that ScreenToWorldPoint projects to.
 		position = Camera.main.ScreenToWorldPoint(new Vector3(startX, startY, 10));
 		if(sp == incr){
-					sprites[incr] = Instantiate(character[1], position, Quaternion.identity) as GameObject;
+					sprites[incr] = Instantiate(character[1], position, Quaternion.identity);
 				}else{
-					sprites[incr] = Instantiate(character[0], position, Quaternion.identity) as GameObject;
+					sprites[incr] = Instantiate(character[0], position, Quaternion.identity);
 				}
 		startX = startX + (spriteWidth * 2);
 		incr++;
@@ -107,11 +107,9 @@ public class FSpawner : MonoBehaviour
 		{
 		for (int i = 0; i < sprites.Length; i++)
 		{
-		GameObject temp = sprites[i];
-					
-		if (temp != null)
+		if (sprites[i] != null)
 		{
-		Destroy(temp);
+		Destroy(sprites[i]);
 		}
 		}
 		if (!CCAppController.Ftimeover){
