@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 /// <summary>
 /// Same names as AdPosition in a different order: Bottom is 0 here, while Top is 0 there.
 /// </summary>
