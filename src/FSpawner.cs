@@ -64,7 +64,7 @@ public class FSpawner : MonoBehaviour
 
 	/// <summary>
 	/// Index 0 of the chosen array is the common item and index 1 is the odd item. Exactly one
-	/// cell, sp, gets the odd item.
+	/// cell, oddCell, gets the odd item.
 	/// </summary>
 	void SpawnGameObjects()
 		{
@@ -77,14 +77,14 @@ public class FSpawner : MonoBehaviour
 		float startY =screenCenterY + ((noOfRows - 1) * spriteHeight);
 		int incr = 0;
 
-		int sp = UnityEngine.Random.Range (0, (noOfRows * noOfColumns) );
+		int oddCell = UnityEngine.Random.Range (0, (noOfRows * noOfColumns) );
 		
 		for (int i = 0; i < noOfRows; i++){
 		for (int j = 0; j < noOfColumns; j++)
 		{
 		// A z of 10 is the distance from the camera that ScreenToWorldPoint projects to.
 		position = Camera.main.ScreenToWorldPoint(new Vector3(startX, startY, 10));
-		if(sp == incr){
+		if(oddCell == incr){
 					sprites[incr] = Instantiate(character[1], position, Quaternion.identity);
 				}else{
 					sprites[incr] = Instantiate(character[0], position, Quaternion.identity);

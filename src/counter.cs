@@ -11,8 +11,8 @@ public class counter : MonoBehaviour
 	public static int price;
 	public static int totalValue;
 	public static int counterForCoins;
-	private int val1;
-	private int val2;
+	private int tens;
+	private int units;
 	private bool correct;
 	public static List<int> ItemList = null;
 	public static int counterForCheck;
@@ -79,20 +79,20 @@ public class counter : MonoBehaviour
 	{
 		
 		if (price >= 10) {
-			val1 = price / 10;
-			val2 = price % 10;
+			tens = price / 10;
+			units = price % 10;
 			if (!twice) {
-				if (val1 == value) {
+				if (tens == value) {
 					// correct stays false after the first digit, so Add is refused until the
 					// second digit is also right.
 					correct = false;
 					twice = true;
 					calculatorText.fontSize = 33;
-					calculatorText.text = "" + val1;
+					calculatorText.text = "" + tens;
 
 
 					calculatorText2.fontSize = 33;
-					calculatorText2.text = "" + val1;
+					calculatorText2.text = "" + tens;
 				} else {
 					correct = false;
 					calculatorText.fontSize = 18;
@@ -105,7 +105,7 @@ public class counter : MonoBehaviour
 
 				}
 			} else {
-				if (val2 == value) {
+				if (units == value) {
 
 					calculatorText.fontSize = 33;
 					calculatorText.text = "" + price;
